@@ -25,6 +25,15 @@ public class AdsController : MonoBehaviour {
 	void Start () 
 	{
 		_ads = this;
+		AdsManager.Instance.onRewardedVideoCompleted = RewardedVideoCompleted;
+	}
+
+	/// <summary>
+	/// Hands a watched rewarded video to the store that asked for it.
+	/// </summary>
+	void RewardedVideoCompleted ()
+	{
+		ShopManager.Instance.onRewardedVideoAdCompleted ();
 	}
 
 	/// <summary>

@@ -324,6 +324,8 @@ public class ShopManager : Singleton<ShopManager>
     public void onRewardedVideoAdCompleted()
     {
         Debug.Log("Rewarded Video Ad Shown...User shall be reawarded Here.");
+        isRewarded = true;
+        RewardVideoCoins();
     }
 
     /// <summary>
