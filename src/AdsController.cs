@@ -29,11 +29,14 @@ public class AdsController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Hands a watched rewarded video to the store that asked for it.
+	/// Hands a watched rewarded video to the store of this scene, if one has woken.
 	/// </summary>
 	void RewardedVideoCompleted ()
 	{
-		ShopManager.Instance.onRewardedVideoAdCompleted ();
+		if (ShopManager.Instance)
+		{
+			ShopManager.Instance.onRewardedVideoAdCompleted ();
+		}
 	}
 
 	/// <summary>
