@@ -24,6 +24,7 @@ public class GenericFillAmountTimer : MonoBehaviour {
 	{
 		// Splits the duration into 100 steps. For example, 5s gives 0.05s per step.
 		waitTime = timeInSeconds/100f;
+		fillAmount = 0f;
 		StartCoroutine (FillTimerE ());
 	
 
@@ -35,8 +36,6 @@ public class GenericFillAmountTimer : MonoBehaviour {
 		
 		for (int i=0; i<100; i++) 
 		{
-			// fillAmount is not reset on enable, so a second enable keeps adding from its last
-			// value.
 			fillAmount+=.01f;
 			imgToFill.fillAmount = fillAmount;
 			yield return new WaitForSeconds (waitTime);

@@ -44,6 +44,9 @@ public class DressingTests : SceneTest
 		Run ("wait 6");
 		Assert.InRange (Get<Image> ("LevelProgress").fillAmount, 0.95f, 1f);
 		Assert.Equal (1f, Get<Image> ("Timer").fillAmount, 3);
+
+		Run ("click Timer SetActive false", "click Timer SetActive true", "wait 1");
+		Assert.InRange (Get<Image> ("Timer").fillAmount, 0.15f, 0.2f);
 	}
 
 	[Fact]
