@@ -35,13 +35,13 @@ public class ItemsArrange : MonoBehaviour {
 
 		if (numberOfItems % 2 == 0) {
 			// For 4 items, spacing 1, centre 0: 1.5, 0.5, -0.5, -1.5.
-			firstPos = (float)numberOfItems / 2f * spacing - ( spacing / 2f ) + centerPoint;
+			firstPos = numberOfItems / 2f * spacing - ( spacing / 2f ) + centerPoint;
 			posItems[0] = firstPos;
 			Assign ();
 		}
 		else{
 			// For 3 items, spacing 1, centre 0: 1, 0, -1.
-			firstPos = (float)(numberOfItems - 1) / 2f * spacing + centerPoint;
+			firstPos = (numberOfItems - 1) / 2f * spacing + centerPoint;
 			posItems[0] = firstPos;
 			Assign ();
 		}
