@@ -118,10 +118,9 @@ public class ShopManager : Singleton<ShopManager>
             {
                 SoundController._soundController.Play_PowerUpsUpgrade();
             }
-            int prefs = MyPrefs.GetInt(MyConstants.MYCURRENT_BASKETSCOUNT);
             // The item count is saved before coins are deducted; both writes happen only inside
             // this branch.
-            MyPrefs.SetInt(MyConstants.MYCURRENT_BASKETSCOUNT, prefs + 1);
+            MyPrefs.SetInt(MyConstants.MYCURRENT_BASKETSCOUNT, MyPrefs.GetInt(MyConstants.MYCURRENT_BASKETSCOUNT) + 1);
             MyPrefs.SetInt(MyConstants.MYCURRENT_COINSCOUNT, MyPrefs.GetInt(MyConstants.MYCURRENT_COINSCOUNT) - amount);
             coinsCount.text = "" + MyPrefs.GetInt(MyConstants.MYCURRENT_COINSCOUNT);
 
@@ -163,8 +162,7 @@ public class ShopManager : Singleton<ShopManager>
             {
                 SoundController._soundController.Play_PowerUpsUpgrade();
             }
-            int prefs = MyPrefs.GetInt(MyConstants.MYCURRENT_ROBOTSCOUNT);
-            MyPrefs.SetInt(MyConstants.MYCURRENT_ROBOTSCOUNT, prefs + 1);
+            MyPrefs.SetInt(MyConstants.MYCURRENT_ROBOTSCOUNT, MyPrefs.GetInt(MyConstants.MYCURRENT_ROBOTSCOUNT) + 1);
             MyPrefs.SetInt(MyConstants.MYCURRENT_COINSCOUNT, MyPrefs.GetInt(MyConstants.MYCURRENT_COINSCOUNT) - amount);
             coinsCount.text = "" + MyPrefs.GetInt(MyConstants.MYCURRENT_COINSCOUNT);
 
@@ -193,8 +191,7 @@ public class ShopManager : Singleton<ShopManager>
             {
                 SoundController._soundController.Play_PowerUpsUpgrade();
             }
-            int prefs = MyPrefs.GetInt(MyConstants.MYCURRENT_CANDIESCOUNT);
-            MyPrefs.SetInt(MyConstants.MYCURRENT_CANDIESCOUNT, prefs + 1);
+            MyPrefs.SetInt(MyConstants.MYCURRENT_CANDIESCOUNT, MyPrefs.GetInt(MyConstants.MYCURRENT_CANDIESCOUNT) + 1);
             MyPrefs.SetInt(MyConstants.MYCURRENT_COINSCOUNT, MyPrefs.GetInt(MyConstants.MYCURRENT_COINSCOUNT) - amount);
             coinsCount.text = "" + MyPrefs.GetInt(MyConstants.MYCURRENT_COINSCOUNT);
 
