@@ -6,7 +6,7 @@ public class EyeBlinkCanvas : MonoBehaviour {
 
 
 	Image imgOfEyeBlink;
-	int ran;
+	int secondsBetweenBlinks;
 	bool isFirstTimeRunningScript = true;
 
 
@@ -42,12 +42,12 @@ public class EyeBlinkCanvas : MonoBehaviour {
 		{
 			// The int overload of Random.Range excludes the max, giving 1 or 2 seconds between
 			// blinks.
-			ran = Random.Range (1, 3);
+			secondsBetweenBlinks = Random.Range (1, 3);
 			imgOfEyeBlink.enabled = true;
 			yield return new WaitForSeconds (.1f);
 			imgOfEyeBlink.enabled = false;
 			yield return new WaitForSeconds (.1f);
-			yield return new WaitForSeconds (ran);
+			yield return new WaitForSeconds (secondsBetweenBlinks);
 		}
 	}
 	
